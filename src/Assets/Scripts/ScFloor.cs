@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class ScFloor : MonoBehaviour {
+	public Sprite[] m_sprites = new Sprite[2];
+	// Use this for initialization
+	void Start () {
+		Sprite spr = m_sprites[Random.Range (0,2)];
+		 GetComponent<SpriteRenderer>().sprite = spr;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
