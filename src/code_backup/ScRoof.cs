@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ScRoof : MonoBehaviour {
 
-    Sprite[] sprites = new Sprite[3];
+    public Sprite[] sprites = new Sprite[3];
 	// Use this for initialization
     void Start()
     {

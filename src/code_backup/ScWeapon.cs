@@ -46,7 +46,7 @@ public class ScWeapon : MonoBehaviour {
     public void SetWeapon(string type)
 	{
 		//opens the file with the weapon type
-		String path = Application.dataPath + "\\Resources\\Weapons\\" + type + ".txt";
+		String path = Application.dataPath + "/Resources/Weapons/" + type + ".txt";
 		//reads the file
 		string[] text = File.ReadAllLines (path);
 		//get string of the weapon spirte in the UI

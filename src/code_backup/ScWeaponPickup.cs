@@ -29,7 +29,7 @@ public class ScWeaponPickup : MonoBehaviour {
 		case "machinegun":
 			GetComponent<SpriteRenderer>().sprite = m_laserSprite;
 			break;
-		case "melee":
+		case "meleeplayer":
 			GetComponent<SpriteRenderer>().sprite = m_meleeSprite;
 			break;
 		}

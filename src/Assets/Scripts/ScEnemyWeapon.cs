@@ -33,7 +33,7 @@ public class ScEnemyWeapon : MonoBehaviour {
 		m_player = GameObject.FindGameObjectWithTag("Player");
 	}
 	public void SetWeapon(string type){
-		string filepath = Application.dataPath +@"\Resources\Weapons\"+type+".txt";
+		string filepath = Application.dataPath +@"/Resources/Weapons/"+type+".txt";
 		string[] lines = System.IO.File.ReadAllLines(filepath);
 		string name = lines[0];
 		m_cooldown = float.Parse(lines[1], CultureInfo.InvariantCulture.NumberFormat);
