@@ -1,26 +1,42 @@
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class DoorTests
 {
 	[Fact]
-	public void ForcedOpenDoorRisesByItsSpeedAndStopsAtItsTop()
+	public void FiringAtADoorOpensItOnlyWithinReachWithItsKeyOrWhenItIsOpen()
 	{
-		Engine.Clear();
-		GameObject door = new GameObject("door");
-		door.transform.position = new Vector3(0, 1, 0);
-		door.transform.localScale = new Vector3(4, 0.2f, 1);
-		door.AddComponent<AudioSource>();
-		ScDoor script = door.AddComponent<ScDoor>();
-		script.m_speed = 0.5f;
+		Level l = Play.Start(Play.Quiet);
+		Input.SetMouseButton(0, true);
+		Play.Put(l.player, 1, 16);
+		Play.Seconds(0.5f);
+		Assert.Equal(1.5f, l.door.transform.position.y);
+
+		l.player.GetComponent<ScPlayer>().AddKey("red");
+		Play.Put(l.player, 1, 14);
+		Play.Seconds(0.5f);
+		Assert.Equal(1.5f, l.door.transform.position.y);
+
+		Play.Put(l.player, 1, 16);
+		Play.Seconds(3);
+		Assert.Equal(31.5f, l.door.transform.position.y);
+		Play.Seconds(1);
+		Assert.Equal(31.5f, l.door.transform.position.y);
+
+		l.beanDoor.GetComponent<ScDoor>().m_lock = "open";
+		Play.Put(l.player, 1, 51);
+		Play.Seconds(0.1f);
+		Assert.True(l.beanDoor.transform.position.y > 1.5f);
+	}
+
+	[Fact]
+	public void AForcedDoorRisesByItsSpeedWhateverItsLockAndStopsAtItsTop()
+	{
+		Level l = Play.Start(Play.Quiet);
+		l.beanDoor.GetComponent<ScDoor>().ForceOpen();
 		Engine.RunFrame();
-		script.ForceOpen();
-		Engine.RunFrame();
-		Assert.Equal(1.5f, door.transform.position.y, 4);
-		for (int i = 0; i < 10; i++)
-			Engine.RunFrame();
-		Assert.Equal(3f, door.transform.position.y, 4);
+		Assert.Equal(2, l.beanDoor.transform.position.y, 4);
+		Play.Seconds(2);
+		Assert.Equal(31.5f, l.beanDoor.transform.position.y);
 	}
 }
