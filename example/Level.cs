@@ -50,6 +50,17 @@ public class Level
 		return g;
 	}
 
+	// What an enemy and Bean have beside their own scripts.
+	static void Body(GameObject g, int hp)
+	{
+		ScLife life = g.AddComponent<ScLife>();
+		life.m_hp = life.m_maxHp = hp;
+		g.AddComponent<Animator>();
+		g.AddComponent<AudioSource>();
+		g.AddComponent<BoxCollider>();
+		g.AddComponent<Rigidbody>();
+	}
+
 	public static Level Build()
 	{
 		Level l = new Level();
@@ -140,12 +151,7 @@ public class Level
 		enemyGun.m_projectile = l.bullet;
 		enemyGun.m_laserSound = Clip("enemy laser");
 		l.enemy.AddComponent<ScSpritehandlerEnemy>();
-		ScLife enemyLife = l.enemy.AddComponent<ScLife>();
-		enemyLife.m_hp = enemyLife.m_maxHp = 90;
-		l.enemy.AddComponent<Animator>();
-		l.enemy.AddComponent<AudioSource>();
-		l.enemy.AddComponent<BoxCollider>();
-		l.enemy.AddComponent<Rigidbody>();
+		Body(l.enemy, 90);
 
 		l.weaponPickup = Pickup<ScWeaponPickup>("Machinegun", 11);
 		ScWeaponPickup weapon = l.weaponPickup.GetComponent<ScWeaponPickup>();
@@ -190,12 +196,7 @@ public class Level
 		bean.m_explosionSound = Clip("explosion");
 		bean.m_deathSound = Clip("bean dies");
 		bean.m_noise = new[] { Clip("bean laughs") };
-		ScLife beanLife = l.bean.AddComponent<ScLife>();
-		beanLife.m_hp = beanLife.m_maxHp = 100;
-		l.bean.AddComponent<Animator>();
-		l.bean.AddComponent<AudioSource>();
-		l.bean.AddComponent<BoxCollider>();
-		l.bean.AddComponent<Rigidbody>();
+		Body(l.bean, 100);
 		l.beanDoor = Door(55, "boss");
 		bean.m_door = l.beanDoor.transform;
 		l.beanTrigger = Make("Boss trigger", V(0, 1, 25), V(4, 3, 1));
