@@ -113,7 +113,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum TransparencySortMode { Default, Perspective, Orthographic }
+	public enum TransparencySortMode { Default, Orthographic }
 
 	public class Camera : Behaviour
 	{
