@@ -3,10 +3,12 @@ using Xunit;
 
 public class EnemyTests
 {
-	[Fact]
-	public void ARangedEnemyThatSeesThePlayerShootsBulletsThatHurtAndItsAnimationFollowsItsMovement()
+	[Theory]
+	[InlineData("machinegun", 5)]
+	[InlineData("pistol", 15)]
+	public void ARangedEnemyThatSeesThePlayerShootsShotsThatHurtAndItsAnimationFollowsItsMovement(string gun, int damage)
 	{
-		Level l = Play.Start();
+		Level l = Play.Start(l => l.enemy.GetComponent<ScEnemy>().m_weapon = gun);
 		Animator animator = l.enemy.GetComponent<Animator>();
 		bool walked = false;
 		for (int i = 0; i < 300; i++)
@@ -20,7 +22,19 @@ public class EnemyTests
 		Assert.True(walked);
 		Assert.True(animator.GetBool("fire"));
 		Assert.True(Play.Hp(l.player) < 100);
-		Assert.Equal(0, (100 - Play.Hp(l.player)) % 5);
+		Assert.Equal(0, (100 - Play.Hp(l.player)) % damage);
+	}
+
+	[Fact]
+	public void AnEnemyThatLostSightOfThePlayerStopsWhenCombatEnds()
+	{
+		Level l = Play.Start();
+		Play.Seconds(4.2f);
+		Play.Put(l.player, 0, 22);
+		Play.Seconds(6);
+		Vector3 at = l.enemy.transform.position;
+		Play.Seconds(2);
+		Assert.Equal(at, l.enemy.transform.position);
 	}
 
 	[Fact]

@@ -45,10 +45,10 @@ public class ScWeapon : MonoBehaviour {
     
     public void SetWeapon(string type)
 	{
-		//opens the file with the weapon type
-		String path = Application.dataPath + "/Resources/Weapons/" + type + ".txt";
-		//reads the file
-		string[] text = File.ReadAllLines (path);
+		//the file of the weapon type in the Resources folder
+		String path = "Weapons/" + type;
+		//loads and reads the file
+		string[] text = Resources.Load<TextAsset> (path).text.Split ('\n');
 		//get string of the weapon spirte in the UI
 
 		string sprite = text [0];

@@ -137,11 +137,18 @@ namespace UnityEngine
 		public static int loadedLevel;
 		public static string requestedLevel;
 
-		// The Assets folder beside the program, where the build puts the resources.
-		public static string dataPath { get { return Path.Combine(AppContext.BaseDirectory, "Assets"); } }
-
 		public static void LoadLevel(string name) { requestedLevel = name; }
 		public static void LoadLevel(int index) { requestedLevel = index.ToString(); }
+	}
+
+	// Loads from the Resources folder that the build copies beside the program; a .txt file is a TextAsset.
+	public static class Resources
+	{
+		public static T Load<T>(string path) where T : Object
+		{
+			string file = Path.Combine(AppContext.BaseDirectory, "Assets", "Resources", path + ".txt");
+			return File.Exists(file) ? new TextAsset(File.ReadAllText(file)) as T : null;
+		}
 	}
 
 	// Writes to Player.log beside the program, as Unity's player writes its log.

@@ -22,6 +22,13 @@ namespace UnityEngine
 		public Sprite(string name) { this.name = name; }
 	}
 
+	public class TextAsset : Object
+	{
+		public TextAsset(string text) { this.text = text; }
+
+		public string text { get; }
+	}
+
 	public class AudioSource : Behaviour
 	{
 		float silentFrom;

@@ -205,6 +205,7 @@ public class ScEnemy : MonoBehaviour {
 				
 				if(m_PlayerLastSeenTime + m_waitForPlayerTime < Time.time){
 					m_inCombat = false;
+					m_movement = Vector3.zero;
 				}
 			}
 		}

@@ -33,8 +33,8 @@ public class ScEnemyWeapon : MonoBehaviour {
 		m_player = GameObject.FindGameObjectWithTag("Player");
 	}
 	public void SetWeapon(string type){
-		string filepath = Application.dataPath +@"/Resources/Weapons/"+type+".txt";
-		string[] lines = System.IO.File.ReadAllLines(filepath);
+		string filepath = "Weapons/"+type;
+		string[] lines = Resources.Load<TextAsset>(filepath).text.Split('\n');
 		string name = lines[0];
 		m_cooldown = float.Parse(lines[1], CultureInfo.InvariantCulture.NumberFormat);
 		m_singleShot = System.Convert.ToBoolean(lines[2]);
@@ -82,7 +82,7 @@ public class ScEnemyWeapon : MonoBehaviour {
 			m_firetime = Time.time;
 		}else if(m_projectile_type == 2){
 			//Insta Ray
-			Ray ray = new Ray(transform.position, m_direction);
+			Ray ray = new Ray(transform.position, m_player.transform.position - transform.position);
 			LayerMask mask = (1 << LayerMask.NameToLayer("Enemy"));
 			mask = ~mask;
 			RaycastHit hit;
