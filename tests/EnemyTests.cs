@@ -29,6 +29,7 @@ public class EnemyTests
 	public void AnEnemyThatLostSightOfThePlayerStopsWhenCombatEnds()
 	{
 		Level l = Play.Start();
+		// Hidden behind the red door at 4.2 s, the player is given up 5 s later, while the seeded enemy walks.
 		Play.Seconds(4.2f);
 		Play.Put(l.player, 0, 22);
 		Play.Seconds(6);
