@@ -42,9 +42,9 @@ public class ScEnemy : MonoBehaviour {
 	private bool m_lostSight;
 	// Use this for initialization
 	void Start () {
-		STATE_TIMES[0] = Random.Range(0.5f, 1.5f);
-		STATE_TIMES[1] = Random.Range(1.5f, 3.5f);
-		STATE_TIMES[2] = Random.Range(1.5f, 2.5f);
+		STATE_TIMES[STATE_FIND_BETTER_SPOT] = Random.Range(0.5f, 1.5f);
+		STATE_TIMES[STATE_SHOOT] = Random.Range(1.5f, 3.5f);
+		STATE_TIMES[STATE_COMBAT_IDLE] = Random.Range(1.5f, 2.5f);
 		m_player = GameObject.FindGameObjectWithTag("Player");
 		GetComponent<ScEnemyWeapon>().SetWeapon(m_weapon);
 		m_noiseSource = GameObject.FindGameObjectWithTag("Noise").GetComponent<AudioSource>();

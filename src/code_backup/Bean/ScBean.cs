@@ -65,7 +65,7 @@ public class ScBean : MonoBehaviour {
 
         if (stateEnterTime + STATE_WALK_WAIT < Time.time)
         {
-            state = Random.Range(2, 4);
+            state = Random.Range(STATE_MAKE_BALL, STATE_FLEX + 1);
             stateEnterTime = Time.time;
             state_do_once = true;
         }
