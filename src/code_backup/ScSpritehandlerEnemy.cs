@@ -58,12 +58,12 @@ public class ScSpritehandlerEnemy : MonoBehaviour {
 			m_animation.SetInteger("state", ANIM_STATE_STILL);
 			return;
 		}
-		Vector3 m_norm = m_movement.normalized;
+		Vector3 direction = m_movement.normalized;
 
-		float angle = Vector3.Angle(-transform.position + m_player.transform.position,m_norm);
+		float angle = Vector3.Angle(-transform.position + m_player.transform.position,direction);
 
 
-		if(Vector3.Cross(-transform.position + m_player.transform.position, m_norm).y > 0.0f)
+		if(Vector3.Cross(-transform.position + m_player.transform.position, direction).y > 0.0f)
 		{
 			angle = 360.0f-angle;
 		}

@@ -5,7 +5,7 @@ public class ScDoor : MonoBehaviour {
 	private const int STATE_OPEN = 0;
 	private const int STATE_OPENING = 1;
 	private const int STATE_CLOSED = 2;
-	private const int STATE_CLOSENING = 3;
+	private const int STATE_CLOSING = 3;
 	public AudioClip opensound;
 	private int m_state = STATE_CLOSED;
 	public float m_speed;
@@ -26,7 +26,7 @@ public class ScDoor : MonoBehaviour {
 				transform.position = new Vector3(transform.position.x, m_max_height, transform.position.z);
 				m_state = STATE_OPEN;
 			}
-		}else if(m_state == STATE_CLOSENING){
+		}else if(m_state == STATE_CLOSING){
 			transform.position -= new Vector3(0,m_speed,0);
 			if(transform.position.y < m_min_height){
 				transform.position = new Vector3(transform.position.x, m_min_height, transform.position.z);
@@ -38,9 +38,9 @@ public class ScDoor : MonoBehaviour {
 		m_state = STATE_OPENING;
 		this.GetComponent<AudioSource>().PlayOneShot(opensound);
 	}
-	public void Open(List<string> key){
-	print(key);
-		if(m_lock != "open" && !key.Contains(m_lock)){
+	public void Open(List<string> keys){
+	print(keys);
+		if(m_lock != "open" && !keys.Contains(m_lock)){
 		
 			return;
 		}

@@ -28,7 +28,7 @@ public class ScEnemy : MonoBehaviour {
 	//State Changing
 	public AudioClip[] m_randomNoise;
 	private Vector3 m_movement;
-	private float m_timeSinceLastStateChange;
+	private float m_lastStateChangeTime;
 	private float m_LastFire;
 	
 	//Better SPot
@@ -174,8 +174,8 @@ public class ScEnemy : MonoBehaviour {
 		ChooseNewState();
 	}
 	private void ChooseNewState(){
-		if(m_timeSinceLastStateChange + STATE_TIMES[m_state] < Time.time){
-			m_timeSinceLastStateChange = Time.time;
+		if(m_lastStateChangeTime + STATE_TIMES[m_state] < Time.time){
+			m_lastStateChangeTime = Time.time;
 			int olds = m_state;
 			int p = Random.Range(0,3);
 			p = Random.Range(0,3);

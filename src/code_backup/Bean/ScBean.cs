@@ -122,8 +122,8 @@ public class ScBean : MonoBehaviour {
 
         if (stateEnterTime + STATE_MAKE_BALL_WAIT < Time.time)
         {
-            Transform caseExpl = Instantiate(m_explosion);
-            caseExpl.transform.position = transform.position - new Vector3(0, 10, 0);
+            Transform explosion = Instantiate(m_explosion);
+            explosion.transform.position = transform.position - new Vector3(0, 10, 0);
             state = STATE_WALK;
             stateEnterTime = Time.time;
             state_do_once = true;
