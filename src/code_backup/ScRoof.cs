@@ -6,8 +6,7 @@ public class ScRoof : MonoBehaviour {
 	// Use this for initialization
     void Start()
     {
-        Sprite s = sprites[Random.Range(0, 3)];
-        GetComponent<SpriteRenderer>().sprite = s;
+        GetComponent<SpriteRenderer>().sprite = sprites[Random.Range(0, 3)];
     }
 
 	// Update is called once per frame

@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.IO;
 using UnityEngine;
 
 public class ScWeapon : MonoBehaviour {
@@ -135,9 +134,8 @@ public class ScWeapon : MonoBehaviour {
 					{
 						l.Damage(m_damage);
 						//create hit sprite on point
-						Vector3 hitpoint = hit.point;
 						Transform hit_sprite = Instantiate(m_hit);
-						hit_sprite.transform.position = hitpoint;
+						hit_sprite.transform.position = hit.point;
 					}
 				}
 			}
@@ -164,9 +162,8 @@ public class ScWeapon : MonoBehaviour {
 						GetComponent<AudioSource>().PlayOneShot(m_meleeHit[UnityEngine.Random.Range(0, m_meleeHit.Length)]);
 						l.Damage(m_damage);
 						//create hit sprite on point
-						Vector3 hitpoint = hit.point;
 						Transform hit_sprite = Instantiate(m_hit);
-						hit_sprite.transform.position = hitpoint;
+						hit_sprite.transform.position = hit.point;
 						return;
 					}
 				}

@@ -157,7 +157,6 @@ public class ScEnemy : MonoBehaviour {
 		}else{
 			Vector3 difvec = randomPos - transform.position;
 			if(difvec.magnitude < 0.5f){
-				int olds = m_state;
 				int p = Random.Range(0,3);
 				p = Random.Range(0,3);
 				m_state = p;
@@ -176,7 +175,6 @@ public class ScEnemy : MonoBehaviour {
 	private void ChooseNewState(){
 		if(m_lastStateChangeTime + STATE_TIMES[m_state] < Time.time){
 			m_lastStateChangeTime = Time.time;
-			int olds = m_state;
 			int p = Random.Range(0,3);
 			p = Random.Range(0,3);
 			m_state = p;

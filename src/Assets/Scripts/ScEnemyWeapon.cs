@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using System.IO;
 using System.Globalization;
 
 public class ScEnemyWeapon : MonoBehaviour {
@@ -69,7 +68,7 @@ public class ScEnemyWeapon : MonoBehaviour {
 		if(m_projectile_type == 1){
 			print("Firing Bullet");
 			//BULLET
-			GameObject bullet = GameObject.Instantiate(m_projectile) as GameObject;
+			GameObject bullet = GameObject.Instantiate(m_projectile);
 			 Vector3 dir = (m_player.transform.position - transform.position).normalized;
 			bullet.GetComponent<ScPistolBullet>().Fire(dir, 0.5f);
 

@@ -18,7 +18,7 @@ public class ScBeanTrigger : MonoBehaviour {
 	{
 
 		if(other.tag =="Player"){
-			music.GetComponent<AudioSource>().clip =(bossmusic);
+			music.GetComponent<AudioSource>().clip = bossmusic;
 			music.GetComponent<AudioSource>().Play();
 
 
